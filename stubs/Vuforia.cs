@@ -38,8 +38,8 @@ public class ObjectTracker
 
 public class TargetFinder
 {
-    public enum InitState { Ready, NoNetwork }
-    public enum UpdateState { NoMatch, NoNetwork }
+    public enum InitState { NoNetwork }
+    public enum UpdateState { NoNetwork }
 
     public class TargetSearchResult { public string TargetName; }
 
