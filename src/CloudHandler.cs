@@ -81,7 +81,7 @@ public class CloudHandler : MonoBehaviour, IObjectRecoEventHandler
         string s = targetSearchResult.TargetName;
         // Matches exactly "Front" or "Back"; any other name keeps both child models and plays no
         // animation.
-        switch (s)
+        switch (imageTargetBehaviour != null ? s : null)
         {
             case "Front":
                 // Find returns null if the template has no child with this name, so .gameObject
