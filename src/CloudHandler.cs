@@ -91,12 +91,12 @@ public class CloudHandler : MonoBehaviour, IObjectRecoEventHandler
             case "Back":
                 // Removing the other model leaves only EmptyModel on a back target.
                 Destroy(imageTargetBehaviour.gameObject.transform.Find("PadeyeModel").gameObject);
-                Animator[] fooAnimation = imageTargetBehaviour.gameObject.transform.Find("EmptyModel").gameObject.GetComponentsInChildren<Animator>();
-                for (int i = 0; i < fooAnimation.Length; i++)
+                Animator[] animators = imageTargetBehaviour.gameObject.transform.Find("EmptyModel").gameObject.GetComponentsInChildren<Animator>();
+                for (int i = 0; i < animators.Length; i++)
                 {
                     // Layer -1 with normalized time 0 restarts "Take 001" from its first frame on
                     // every animator under the model.
-                    fooAnimation[i].Play("Take 001", -1, 0f);
+                    animators[i].Play("Take 001", -1, 0f);
                 }
                 break;
         }
