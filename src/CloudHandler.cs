@@ -78,10 +78,9 @@ public class CloudHandler : MonoBehaviour, IObjectRecoEventHandler
         ImageTargetBehaviour imageTargetBehaviour = (ImageTargetBehaviour)m_TargetFinder.EnableTracking(targetSearchResult, newImageTarget);
 
         // Change appearance and animation according to the target's name
-        string s = targetSearchResult.TargetName;
         // Matches exactly "Front" or "Back"; any other name keeps both child models and plays no
         // animation.
-        switch (imageTargetBehaviour != null ? s : null)
+        switch (imageTargetBehaviour != null ? targetSearchResult.TargetName : null)
         {
             case "Front":
                 // Find returns null if the template has no child with this name, so .gameObject
